@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using System.Net;
 using System.Xml.Linq;
 using System.Threading;
+using Caveo;
 using Shell32;
 using WinFavs.Classes;
 using WinFavs.Properties;
