@@ -99,9 +99,9 @@ namespace WinFavs
 
         private void FrmMain_Resize(object sender, EventArgs e)
         {
-            // Only minimizing hides the window to the tray; the balloon tip is shown only on the
-            // first minimize per run.
-            if (WindowState != FormWindowState.Minimized) return;
+            // Only minimizing with "Minimize to tray" ticked hides the window to the tray; the balloon
+            // tip is shown only on the first minimize per run.
+            if (WindowState != FormWindowState.Minimized || !MsiMinimizeTray.Checked) return;
             CmiShow.Visible = true;
             Visible = false;
             if (!_showMessage) return;
@@ -127,7 +127,7 @@ namespace WinFavs
         
         private void MsiShowPresets_Click(object sender, EventArgs e)
         {
-            Process.Start(PresetsPath);
+            Process.Start("explorer", "\"" + PresetsPath + "\"");
         }
 
         private void MsiExit_Click(object sender, EventArgs e)
@@ -277,9 +277,8 @@ namespace WinFavs
 
         private void GetIcons(IEnumerable<Shortcut> pathCollection)
         {
-            // Images are only appended here and cleared on rescans, so ImgList grows each time
-            // another preset is selected.
             LsvList.Items.Clear(); // Probably not efficient (yet?)
+            ImgList.Images.Clear();
             foreach (Shortcut sc in pathCollection)
             {
                 ImgList.Images.Add(FolderIcon.GetIcon(sc.Path));
@@ -545,6 +544,7 @@ namespace WinFavs
             // The view index is limited to 0 to 3, matching the four items of the View menu.
             SelectView(_c.Configure("Main", "View", 0, 3, 0)); // Default: 0
             MsiAutoRefresh.Checked = _c.Configure("Main", "AutoRefresh", true); // Default: Enabled
+            FswPresets.EnableRaisingEvents = MsiAutoRefresh.Checked;
             
             // The update check runs during construction, before the form is shown.
             if(MsiCheckOnStart.Checked) CheckForUpdates(true);
@@ -609,7 +609,7 @@ namespace WinFavs
                     // cannot launch a local file or another protocol handler.
                     if (Uri.TryCreate(downloadUrl, UriKind.Absolute, out downloadUri) &&
                         (downloadUri.Scheme == Uri.UriSchemeHttp || downloadUri.Scheme == Uri.UriSchemeHttps))
-                        Process.Start(downloadUri.AbsoluteUri);
+                        Process.Start("explorer", downloadUri.AbsoluteUri);
                 }
                 catch (Exception ex)
                 {
@@ -638,9 +638,7 @@ namespace WinFavs
                 RegistryKey desc = Registry.ClassesRoot.CreateSubKey("wfpfile");
                 desc.SetValue("", "WinFavs Preset File", RegistryValueKind.ExpandString);
                 desc.CreateSubKey("DefaultIcon").SetValue("", "\"" + Path.GetDirectoryName(Application.ExecutablePath) + "\\wfp.ico\"", RegistryValueKind.ExpandString);
-                // The %1 placeholder and -e flag sit inside the same quotes, so the shell passes
-                // them as one argument.
-                desc.CreateSubKey("shell").CreateSubKey("open").CreateSubKey("command").SetValue("", "\"" + Application.ExecutablePath + "\" \"%1 -e\"");
+                desc.CreateSubKey("shell").CreateSubKey("open").CreateSubKey("command").SetValue("", "\"" + Application.ExecutablePath + "\" \"%1\" -e");
             }
             catch (Exception e)
             {
