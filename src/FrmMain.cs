@@ -718,7 +718,7 @@ namespace WinFavs
         {
             // Files already inside the presets folder are not copied onto themselves; others
             // overwrite a preset with the same file name.
-            foreach (var s in collection.Where(s => File.Exists(s) && s.EndsWith(".wfp") && Path.GetDirectoryName(s) != PresetsPath))
+            foreach (var s in collection.Where(s => File.Exists(s) && s.EndsWith(".wfp") && Path.GetDirectoryName(Path.GetFullPath(s)) != Path.GetFullPath(PresetsPath)))
             {
                 File.Copy(s, PresetsPath + @"\" + Path.GetFileName(s), true);
             }

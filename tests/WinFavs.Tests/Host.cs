@@ -41,7 +41,7 @@ internal static class Host
         File.WriteAllText(FrmMain.ConfigPath, "[Main]\nCheckForUpdates=False\n" + config);
         var main = new FrmMain(args);
         main.Show();
-        Application.DoEvents();
+        Until(() => false, 0.1);
         return main;
     }
 
@@ -65,12 +65,26 @@ internal static class Host
 
     public static T Get<T>(object target, string field)
     {
-        return (T)target.GetType().GetField(field, Any).GetValue(target);
+        return (T)FieldOf(target, field).GetValue(target);
     }
 
     public static void Set(object target, string field, object value)
     {
-        target.GetType().GetField(field, Any).SetValue(target, value);
+        FieldOf(target, field).SetValue(target, value);
+    }
+
+    private static FieldInfo FieldOf(object target, string field)
+    {
+        Type t = target.GetType();
+        while (t.GetField(field, Any) == null) t = t.BaseType;
+        return t.GetField(field, Any);
+    }
+
+    public static void Close(FrmMain main)
+    {
+        main.Close();
+        // The watcher outlives the closed form; stopped, so that later tests' files raise nothing on it.
+        Get<FileSystemWatcher>(main, "FswPresets").EnableRaisingEvents = false;
     }
 
     public static List<string> Items(ListView list)
@@ -84,7 +98,7 @@ internal static class Host
     }
 
     // Pumps messages until done holds, for at most the given seconds.
-    public static bool Until(Func<bool> done, int seconds = 20)
+    public static bool Until(Func<bool> done, double seconds = 20)
     {
         DateTime end = DateTime.Now.AddSeconds(seconds);
         while (!done() && DateTime.Now < end)
@@ -117,7 +131,7 @@ internal sealed class Dialogs : IDisposable
         foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
         {
             if (!f.Modal || !f.Visible || !_seen.Add(f)) continue;
-            Texts.Add(f.Name == "MessageBoxForm" ? Host.Get<string>(f, "msgbox_text") : f.Text);
+            Texts.Add(f.GetType().Name == "MessageBoxForm" ? Host.Get<string>(f, "msgbox_text") : f.Text);
             Action<Form> answer = _answers.Count > 0 ? _answers.Dequeue() : Host.Reply(DialogResult.Cancel);
             // Answered from the message loop, outside this tick, so an answer may open a dialog of its own.
             f.BeginInvoke(new Action(() => answer(f)));

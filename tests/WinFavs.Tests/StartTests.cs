@@ -17,7 +17,7 @@ public class StartTests
         Assert.Equal(new object[] { "Work (2 elements)" }, main.CbxPresets.Items.Cast<object>());
         Assert.Contains("Finished loading (", File.ReadAllText(UnLogger._logPath));
 
-        main.Close();
+        Host.Close(main);
         string config = File.ReadAllText(FrmMain.ConfigPath);
         Assert.Contains("LastViewed=Work", config);
         Assert.Contains("MinimizeToTray=True", config);
@@ -26,7 +26,7 @@ public class StartTests
     [Fact]
     public void FirstRunWithoutConfigAddsTheRunValueAndTheAssociation()
     {
-        Host.Main().Close();
+        Host.Close(Host.Main());
         File.Delete(FrmMain.ConfigPath);
         Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true).DeleteValue("WinFavs", false);
         Registry.ClassesRoot.DeleteSubKeyTree(".wfp", false);
@@ -37,6 +37,6 @@ public class StartTests
 
         Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").GetValue("WinFavs"));
         Assert.Equal("wfpfile", Registry.ClassesRoot.OpenSubKey(".wfp").GetValue(""));
-        main.Dispose();
+        Host.Close(main);
     }
 }
