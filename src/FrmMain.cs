@@ -112,6 +112,8 @@ namespace WinFavs
         private void showToolStripMenuItem_Click(object sender, EventArgs e)
         {
             CmiShow.Visible = false;
+            // Restored first: shown while still minimized, the window goes straight back to the tray.
+            WindowState = FormWindowState.Normal;
             Visible = true;
         }
 

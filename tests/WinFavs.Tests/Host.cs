@@ -32,6 +32,15 @@ internal static class Host
     // then opens the main window with args.
     public static FrmMain Main(string config = "", params string[] args)
     {
+        FrmMain main = Start(config, args);
+        main.Show();
+        Until(() => false, 0.1);
+        return main;
+    }
+
+    // The same, with the window not shown yet.
+    public static FrmMain Start(string config = "", params string[] args)
+    {
         foreach (string dir in new[] { FrmMain.PresetsPath, Links })
         {
             Directory.CreateDirectory(dir);
@@ -39,10 +48,7 @@ internal static class Host
         }
         File.Delete(Explorer);
         File.WriteAllText(FrmMain.ConfigPath, "[Main]\nCheckForUpdates=False\n" + config);
-        var main = new FrmMain(args);
-        main.Show();
-        Until(() => false, 0.1);
-        return main;
+        return new FrmMain(args);
     }
 
     public static string Preset(string name, params string[] namesAndPaths)
