@@ -31,9 +31,13 @@ public class StartTests
         Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true).DeleteValue("WinFavs", false);
         Registry.ClassesRoot.DeleteSubKeyTree(".wfp", false);
 
-        var main = new FrmMain(new string[0]);
-        // The first run checks for updates silently; the test waits for that to end.
-        Assert.True(Host.Until(() => Host.Get<System.Windows.Forms.ToolStripMenuItem>(main, "MsiCheckForUpdates").Enabled));
+        FrmMain main;
+        using (new Dialogs())
+        {
+            main = new FrmMain(new string[0]);
+            // The first run checks for updates silently; the test waits for that to end.
+            Assert.True(Host.Until(() => Host.Get<System.Windows.Forms.ToolStripMenuItem>(main, "MsiCheckForUpdates").Enabled));
+        }
 
         Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").GetValue("WinFavs"));
         Assert.Equal("wfpfile", Registry.ClassesRoot.OpenSubKey(".wfp").GetValue(""));
