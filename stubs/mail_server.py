@@ -3,6 +3,7 @@
 # and a line with its sender, recipients, subject and attachment names is printed.
 # Usage: mail_server.py FOLDER CERT KEY
 import email
+import logging
 import os
 import signal
 import ssl
@@ -13,6 +14,7 @@ from aiosmtpd.controller import Controller
 from aiosmtpd.smtp import AuthResult
 
 folder, cert, key = sys.argv[1:4]
+logging.getLogger("mail.log").setLevel(logging.ERROR)  # aiosmtpd warns of its own login_data use
 
 
 class Handler:
