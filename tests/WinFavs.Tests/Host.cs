@@ -74,11 +74,6 @@ internal static class Host
         return (T)FieldOf(target, field).GetValue(target);
     }
 
-    public static void Set(object target, string field, object value)
-    {
-        FieldOf(target, field).SetValue(target, value);
-    }
-
     private static FieldInfo FieldOf(object target, string field)
     {
         Type t = target.GetType();
