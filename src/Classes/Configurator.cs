@@ -23,8 +23,9 @@ namespace WinFavs.Classes
                 string section = "";
                 foreach (string line in File.ReadAllLines(path).Select(l => l.Trim()))
                 {
+                    int equals = line.IndexOf('=');
                     if (line.StartsWith("[") && line.EndsWith("]")) section = line.Substring(1, line.Length - 2);
-                    else if (line.Contains('=')) AddValue(section, line.Substring(0, line.IndexOf('=')).Trim(), line.Substring(line.IndexOf('=') + 1).Trim(), false);
+                    else if (equals >= 0) AddValue(section, line.Substring(0, equals).Trim(), line.Substring(equals + 1).Trim(), false);
                 }
             }
             catch (Exception)
@@ -59,8 +60,7 @@ namespace WinFavs.Classes
 
         public void Save(FileType type)
         {
-            int folderEnd = _path.LastIndexOfAny(new[] { '\\', '/' });
-            if (folderEnd > 0) Directory.CreateDirectory(_path.Substring(0, folderEnd));
+            Directory.CreateDirectory(Path.GetDirectoryName(_path));
             File.WriteAllLines(_path, _sections.SelectMany(s => new[] { "[" + s.Key + "]" }.Concat(s.Value.Select(v => v.Key + "=" + v.Value))));
         }
 
