@@ -17,16 +17,8 @@ internal static class Host
     private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
     public static readonly string Links = Environment.GetEnvironmentVariable("USERPROFILE") + @"\Links";
     public static readonly string Updates = Environment.GetEnvironmentVariable("WINFAVS_UPDATES") + "/WFV/";
-    public static readonly string Explorer = Path.Combine(Path.GetTempPath(), "explorer-calls.txt");
-
-    static Host()
-    {
-        // An explorer ahead of the stand-in on PATH, which records what it was asked to open.
-        string bin = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "explorer-recorder")).FullName;
-        File.WriteAllText(bin + "/explorer", "#!/bin/sh\necho \"$@\" >> '" + Explorer + "'\n");
-        System.Diagnostics.Process.Start("chmod", "+x " + bin + "/explorer").WaitForExit();
-        Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
-    }
+    // Where the Explorer stand-in records what it was asked to open.
+    public static readonly string Explorer = Environment.GetEnvironmentVariable("WINFAVS_EXPLORER");
 
     // Empties Presets and Links, writes Config.ini ([Main], updates off unless config says otherwise),
     // then opens the main window with args.
