@@ -112,9 +112,12 @@ namespace WinFavs
         private void showToolStripMenuItem_Click(object sender, EventArgs e)
         {
             CmiShow.Visible = false;
-            // Restored first: shown while still minimized, the window goes straight back to the tray.
-            WindowState = FormWindowState.Normal;
+            // Shown, then restored: restored while hidden, the window comes back unpainted. Showing a
+            // minimized window raises Resize under Mono, which would hide it to the tray again.
+            Resize -= FrmMain_Resize;
             Visible = true;
+            Resize += FrmMain_Resize;
+            WindowState = FormWindowState.Normal;
         }
 
         private void CbxPresets_SelectedIndexChanged(object sender, EventArgs e)

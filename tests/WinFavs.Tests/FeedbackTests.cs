@@ -79,6 +79,10 @@ public class FeedbackTests
             m.DialogResult = DialogResult.OK;
             feedback.BeginInvoke(new Action(() =>
             {
+                // Under the window manager the closed message box stays the active form, which
+                // blocks Close, until the user comes back to the feedback window.
+                feedback.Activate();
+                Host.Until(() => Form.ActiveForm == feedback);
                 feedback.Close();
                 heldOpen = feedback.Visible;
                 feedback.Close();

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -83,18 +84,25 @@ public class SettingsTests
     [Fact]
     public void MinimizeHidesToTheTrayOnlyWhileTickedAndTheTrayShowsOrExits()
     {
-        // Xvfb has no window manager to minimize a shown window: it is minimized before it is shown,
-        // and Resize raised as minimizing raises it.
-        FrmMain main = Host.Start("MinimizeToTray=False\n");
+        // Minimized through the window manager that stubs/run starts on its Xvfb, as a user minimizes.
+        FrmMain main = Host.Main("MinimizeToTray=False\n");
         ToolStripMenuItem show = Host.Get<ToolStripMenuItem>(main, "CmiShow");
         main.WindowState = FormWindowState.Minimized;
-        Host.Click(main, "FrmMain_Resize");
+        Host.Until(() => false, 0.5);
+        Assert.True(main.Visible);
         Assert.False(show.Available);
 
+        main.WindowState = FormWindowState.Normal;
+        Host.Until(() => false, 0.5);
         Item(main, "MsiMinimizeTray").Checked = true;
-        Host.Click(main, "FrmMain_Resize");
+        main.WindowState = FormWindowState.Minimized;
+        Assert.True(Host.Until(() => !main.Visible));
         Assert.True(show.Available);
         Host.Click(main, "showToolStripMenuItem_Click");
+        // Restored and painted: the empty list shows its own colour on the screen.
+        ListView list = Host.Get<ListView>(main, "LsvList");
+        Assert.True(Host.Until(() => ScreenColor(list) == list.BackColor.ToArgb()));
+        Assert.Equal(FormWindowState.Normal, main.WindowState);
         Assert.True(main.Visible);
         Assert.False(show.Available);
 
@@ -106,6 +114,17 @@ public class SettingsTests
         Host.Close(main);
         Assert.False(Host.Get<NotifyIcon>(main, "NtiMain").Visible);
         Assert.Contains("MinimizeToTray=True", File.ReadAllText(FrmMain.ConfigPath));
+    }
+
+    // The colour on the screen in the middle of the control.
+    private static int ScreenColor(Control control)
+    {
+        using (Bitmap pixel = new Bitmap(1, 1))
+        {
+            using (Graphics g = Graphics.FromImage(pixel))
+                g.CopyFromScreen(control.PointToScreen(new Point(control.Width / 2, control.Height / 2)), Point.Empty, pixel.Size);
+            return pixel.GetPixel(0, 0).ToArgb();
+        }
     }
 
     [Fact]
