@@ -46,11 +46,13 @@ namespace WinFavs
         }
         private void SendMail()
         {
+            MailMessage mail = null;
+            SmtpClient smtp = null;
             try
             {
                 // The form is disabled while the send runs on the UI thread, for up to the
                 // 15-second timeout, so nothing can be edited or clicked twice; finally always
-                // re-enables it.
+                // re-enables it and releases the mail, with its log attachment, and the client.
                 this.Enabled = false;
                 string informations = "Date: " + DateTime.Now.ToString("F");
                 informations += "\nVersion: " + Application.ProductVersion;
@@ -62,7 +64,7 @@ namespace WinFavs
                 informations += "\nMissing: " + TxtMissing.Text;
                 informations += "\nSummary: " + TxtSummary.Text;
                 
-                var mail = new MailMessage(TxtEmail.Text, "feedback@winfavs.example")
+                mail = new MailMessage(TxtEmail.Text, "feedback@winfavs.example")
                 {
                     Subject = "Feedback from Caveo: " + TxtEmail.Text,
                     Body = informations,
@@ -74,7 +76,7 @@ namespace WinFavs
                 if (ChbLog.Checked && System.IO.File.Exists(UnLogger._logPath))
                     mail.Attachments.Add(new Attachment(UnLogger._logPath));
                 string hostname = TxtEmail.Text.Substring(TxtEmail.Text.LastIndexOf('@') + 1);
-                var smtp = new SmtpClient("smtp." + hostname, 587)
+                smtp = new SmtpClient("smtp." + hostname, 587)
                 {
                     Timeout = 15000,
                     DeliveryMethod = SmtpDeliveryMethod.Network,
@@ -97,8 +99,9 @@ namespace WinFavs
                 // not lost.
                 _canExit = false;
             }
+            // Mono's MailMessage.Dispose leaves the attachments open, so they are disposed first.
             finally
-            { this.Enabled = true; }
+            { this.Enabled = true; mail?.Attachments.Dispose(); mail?.Dispose(); smtp?.Dispose(); }
         }
         private void BtnOk_Click(object sender, EventArgs e)
         {
@@ -129,9 +132,8 @@ namespace WinFavs
         private void BtnCancel_Click(object sender, EventArgs e)
         {
             // BtnCancel closes the form through its DialogResult; answering No sets the flag that
-            // cancels that close.
-            if (MessageBox.Show("Are you sure you don't want to send feedback?", "Closing confirmation", MessageBoxButtons.YesNo) == DialogResult.No)
-                _canExit = false;
+            // cancels that close, and Yes lets it through even after a refused or failed send.
+            _canExit = MessageBox.Show("Are you sure you don't want to send feedback?", "Closing confirmation", MessageBoxButtons.YesNo) != DialogResult.No;
         }
         private void LlbHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {

@@ -46,7 +46,7 @@ namespace Caveo
         }
 
         // Each line is appended and the file closed again, so the log can be attached while the app runs.
-        // While another handle holds the file (an attachment of an unsent mail), the line goes to the console only.
+        // While another handle holds the file (the attachment of a mail being sent), the line goes to the console only.
         public static void Log(string message, LogType type, bool toConsole)
         {
             string line = string.Format("{0:yyyy-MM-dd HH:mm:ss.fff} [{1}] {2}", DateTime.Now, type, message);

@@ -96,8 +96,5 @@ public class FeedbackTests
         Assert.True(heldOpen);
         Assert.False(feedback.Visible);
         Host.Close(main);
-        // The unsent mail's attachment holds the log until it is collected.
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
     }
 }
