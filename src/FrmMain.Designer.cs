@@ -296,8 +296,7 @@ namespace WinFavs
             this.toolStripMenuItem3,
             this.MsiCheckForUpdates});
             this.MsiSettings.Name = "MsiSettings";
-            this.MsiSettings.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
-            | System.Windows.Forms.Keys.S)));
+            this.MsiSettings.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.S)));
             this.MsiSettings.Size = new System.Drawing.Size(61, 20);
             this.MsiSettings.Text = "Settings";
             // 
