@@ -604,7 +604,7 @@ namespace WinFavs
                     if (!isNew && !isSilent) BeginInvoke(new MethodInvoker(delegate { Notifier.Show(message); }));
                     // When the check failed or the version is current, nothing more is downloaded.
                     if (!isNew) return;
-                    // Only the first 20 lines of the changelog are shown, followed by "...".
+                    // Only the first 20 lines of the changelog are shown, followed by "..." when it has more.
                     message += "\n" + "Changelog: " + "\n" + Trim(new WebClient().DownloadString("https://updates.example/WFV/Changelog.txt"), 20) + "\n\n" + "Would you like to download it?";
                     if (MessageBox.Show(message, @"Update",
                         MessageBoxButtons.YesNo) != DialogResult.Yes) return;
@@ -768,9 +768,10 @@ namespace WinFavs
         }
         private string Trim(string text, int length)
         {
-            string[] lines = text.Split('\n');
-            // Text with fewer lines than the limit is returned whole without the trailing "...".
-            if (lines.Count() < length) return text;
+            string[] lines = text.TrimEnd('\r', '\n').Split('\n');
+            // Text with no more lines than the limit, its last line break aside, is returned whole
+            // without the trailing "...".
+            if (lines.Count() <= length) return text;
             string output = lines[0];
             for (int i = 1; i < length; i++)
             {
