@@ -24,15 +24,6 @@ internal static class Host
     // then opens the main window with args.
     public static FrmMain Main(string config = "", params string[] args)
     {
-        FrmMain main = Start(config, args);
-        main.Show();
-        Until(() => false, 0.1);
-        return main;
-    }
-
-    // The same, with the window not shown yet.
-    public static FrmMain Start(string config = "", params string[] args)
-    {
         foreach (string dir in new[] { FrmMain.PresetsPath, Links })
         {
             Directory.CreateDirectory(dir);
@@ -40,7 +31,10 @@ internal static class Host
         }
         File.Delete(Explorer);
         File.WriteAllText(FrmMain.ConfigPath, "[Main]\nCheckForUpdates=False\n" + config);
-        return new FrmMain(args);
+        FrmMain main = new FrmMain(args);
+        main.Show();
+        Until(() => false, 0.1);
+        return main;
     }
 
     public static string Preset(string name, params string[] namesAndPaths)
